@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MoveAwayFromPlayer : MonoBehaviour
+{
+	public float speed = -2f;
+
+	public float gravity = 20f;
+
+	private Vector3 moveDirection;
+
+	public MoveAwayFromPlayer()
+	{
+		moveDirection = Vector3.zero;
+	}
+
+	/// <summary>
+	/// Turns to face the player each frame, then moves along that facing scaled by speed. With the
+	/// default negative speed it moves opposite the facing. It does nothing while no object is
+	/// tagged Player.
+	/// </summary>
+	public virtual void Update()
+	{
+		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject gameObject = GameObject.FindWithTag("Player");
+		if (gameObject != null)
+		{
+			base.transform.LookAt(gameObject.transform);
+			moveDirection = new Vector3(0, gravity, 1);
+			moveDirection = base.transform.TransformDirection(moveDirection);
+			moveDirection *= speed;
+			characterController.Move(moveDirection * Time.deltaTime);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MoveTowardsPlayer : MonoBehaviour
+{
+	public float speed = 2f;
+
+	public float gravity = 20f;
+
+	public int myJumpSwitch;
+
+	public float jumpStrength = 6f;
+
+	public int myConstantJump;
+
+	private Vector3 moveDirection;
+
+	private bool grounded;
+
+	public bool groundedcheck;
+
+	public MoveTowardsPlayer()
+	{
+		moveDirection = Vector3.zero;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject gameObject = GameObject.FindWithTag("Player");
+		if (gameObject != null)
+		{
+			base.transform.LookAt(gameObject.transform);
+			moveDirection = new Vector3(0, 0, 1);
+			moveDirection = base.transform.TransformDirection(moveDirection);
+			moveDirection *= speed;
+			// Jumps only if all of these hold: myJumpSwitch is 1, the previous Move landed on
+			// something below, and either the player is higher or myConstantJump is 1.
+			if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)) && grounded == flag)
+			{
+				moveDirection.y = jumpStrength;
+			}
+			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
+			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
+			// Read after Move, so the next frame's jump test uses this frame's landing. grounded
+			// starts false, so there is no jump on the first frame.
+			grounded = ((collisionFlags & CollisionFlags.CollidedBelow) == CollisionFlags.None) == false;
+			groundedcheck = grounded;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

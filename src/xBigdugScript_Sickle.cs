@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+#pragma warning disable CS0108 // Member hides inherited member; missing new keyword
+
+public partial class xBigdugScript_Sickle : MonoBehaviour {
+	public GameObject myBigdug = null;
+	public GameObject myBigdugCollider = null;
+	public int myReturnSwitch = 0;
+	public float mySpeed = 4f;
+	
+	public void Update () {
+		transform.Translate(Vector3.forward * Time.deltaTime * mySpeed);
+		// After its first hit it turns toward the Bigdug every frame while still moving forward.
+		if(myReturnSwitch==1 && myBigdug!=null) {
+		transform.LookAt(myBigdug.transform);
+		}
+		// With no Bigdug left to return to, the sickle removes itself.
+		if(myBigdug==null) {
+		Destroy(gameObject);
+		}
+	}
+	
+	public void OnCollisionEnter (Collision collision) {
+		myReturnSwitch = 1;
+		if(collision.gameObject.tag=="Destructible") {
+		Destroy(collision.gameObject);
+		}
+		// Catching it starts the cooldown and switches the Bigdug back to walking toward the
+		// player.
+		if(collision.gameObject==myBigdug) {
+		xBigdugScript BigdugHitCollider = null;
+		BigdugHitCollider = (xBigdugScript)myBigdugCollider.GetComponent(typeof(xBigdugScript));
+		BigdugHitCollider.myAttackSwitch = 2;
+		BigdugHitCollider.myWander.enabled = false;
+		BigdugHitCollider.myMoveTowardsPlayer.enabled= true;
+		BigdugHitCollider.myMeshRenderer.material.mainTexture = BigdugHitCollider.myBigdugWalkGFX;
+		Destroy(gameObject);
+		}
+	}
+	
+	public void Main () {
+	}
+}
