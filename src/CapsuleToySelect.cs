@@ -12,7 +12,7 @@ public class CapsuleToySelect : MonoBehaviour {
 	public virtual void Awake() {
 		// myDescriptions and MasterVar.gCapsuleToys need an entry for every index this can return.
 		// The chosen toy is marked as owned.
-		this.myCounter = UnityEngine.Random.Range(0, this.myTextures.Length - 1);
+		this.myCounter = UnityEngine.Random.Range(0, this.myTextures.Length);
 		this.myToyObj.material.mainTexture = this.myTextures[this.myCounter];
 		this.myCapsuleText.text = this.myDescriptions[this.myCounter];
 		MasterVar.gCapsuleToys[this.myCounter] = 1;

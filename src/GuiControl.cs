@@ -45,6 +45,8 @@ public class GuiControl : MonoBehaviour {
 		}
 	}
 	public virtual void Update() {
+		// The health HUD shows only while nothing has hidden it.
+		this.myHPCount.enabled = MasterVar.gHealthVisible == 1;
 		if (MasterVar.gCapsuleSwitch == 0) {
 			this.mySodaCount.text = RuntimeServices.op_Addition("x ", MasterVar.gSodaCount);
 			this.myHPCount.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, MasterVar.gRadigetHealth), "/"), MasterVar.gRadigetMaxHealth);
@@ -194,6 +196,7 @@ public class GuiControl : MonoBehaviour {
 			MasterVar.gSodaCount = PlayerPrefs.GetInt("pSodaCount");
 			MasterVar.gCapsuleToys = PlayerPrefsX.GetIntArray("pCapsuleList");
 			Time.timeScale = 1;
+			MasterVar.gPrevLevel = Application.loadedLevelName;
 			Application.LoadLevel(PlayerPrefs.GetString("pLevelName"));
 		}
 	}

@@ -40,6 +40,7 @@ public partial class xIntroScene6_Timer : MonoBehaviour {
 			myAudio.Stop();
 			// Reset to full so the music source is not left silent.
 			myAudio.volume = 1;
+			MasterVar.gPrevLevel = Application.loadedLevelName;
 			Application.LoadLevel(myNewScene);
 		}
 	}

@@ -51,6 +51,7 @@ public partial class xIntroScript : MonoBehaviour {
 		}
 		// The 0.4 second delay keeps a held click from skipping the title.
 		if (mySwitch==4 && myTimer>=0.4f && Input.GetMouseButton(0)) {
+			MasterVar.gPrevLevel = Application.loadedLevelName;
 			Application.LoadLevel(myNewLevel);
 		}
 	}

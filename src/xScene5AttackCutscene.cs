@@ -36,6 +36,7 @@ public class xScene5AttackCutscene : MonoBehaviour
 			myTimer += Time.deltaTime;
 			// The scene loads 0.3 seconds after the cut to black.
 			if(myTimer >= 0.3f){
+				MasterVar.gPrevLevel = Application.loadedLevelName;
 				Application.LoadLevel(myNewLevel);
 			}
 		}

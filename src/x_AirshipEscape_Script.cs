@@ -55,6 +55,7 @@ public class x_AirshipEscape_Script : MonoBehaviour
 			if(myTimer >= myFadeOutTime){
 			myTimer = 0;
 				myCounter = 3;
+				MasterVar.gPrevLevel = Application.loadedLevelName;
 				Application.LoadLevel(myNewScene);
 			}
 		}

@@ -41,6 +41,7 @@ public class x_TitleBeta : MonoBehaviour
 	 	if (myEntrySwitch == 1) {
 	 		myTimer += Time.deltaTime;
 			if(myTimer >= myTimeBeforeNewScene){
+	        	MasterVar.gPrevLevel = Application.loadedLevelName;
 	        	Application.LoadLevel(myStartLevel);
 	     	}
 	 	}
@@ -66,6 +67,7 @@ public class x_TitleBeta : MonoBehaviour
 			MasterVar.gCapsuleToys = PlayerPrefsX.GetIntArray("pCapsuleList");
 			
 			Time.timeScale = 1;
+			MasterVar.gPrevLevel = Application.loadedLevelName;
 			Application.LoadLevel(PlayerPrefs.GetString("pLevelName"));
 		}
 	}
