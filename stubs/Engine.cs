@@ -34,6 +34,7 @@ namespace UnityEngine {
 			Application.loadedLevelName = "";
 			Screen.showCursor = true;
 			RenderSettings.fog = false;
+			RenderSettings.fogEndDistance = 300;
 			GUI.drawn.Clear();
 		}
 

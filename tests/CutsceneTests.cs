@@ -54,6 +54,7 @@ public class CutsceneTests : Scene {
 		Assert.True(npc.transform.position.z < -0.5f);
 		Engine.Run(3.2f);
 		Near(new Vector3(4, 0, 4), player.transform.position);
+		Assert.Equal(90, player.transform.eulerAngles.y, 0);
 		Assert.Equal(0, npc.mySwitch);
 		Object.Destroy(intro.myCamSwitch);
 		Engine.Frame();
@@ -151,6 +152,8 @@ public class CutsceneTests : Scene {
 		Object.Destroy(GameObject.FindWithTag("End"));
 		ending.OnTriggerStay(player);
 		Assert.Null(GameObject.FindWithTag("End"));
+		Engine.Run(0.5f);
+		Gone(textbox);
 	}
 
 	[Fact]

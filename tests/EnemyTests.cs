@@ -148,12 +148,14 @@ public class EnemyTests : Scene {
 	[Fact]
 	public void BigdugThrowsItsSickleAndCatchesIt() {
 		var player = Add<Collider>("Player");
-		player.transform.position = new Vector3(0, 0, 10);
+		player.transform.position = new Vector3(0, 1, 10);
 		var bigdug = new GameObject("Bigdug", typeof(MoveTowardsPlayer), typeof(Wander), typeof(xBigdugScript));
+		bigdug.transform.position = Vector3.up;
 		var script = Fill(bigdug.GetComponent<xBigdugScript>());
 		script.myMoveTowardsPlayer = bigdug.GetComponent<MoveTowardsPlayer>();
 		script.myWander = bigdug.GetComponent<Wander>();
 		script.myBigdug = bigdug;
+		script.myInstantiatePoint.position = Vector3.up;
 		script.mySickle = Engine.Prefab(new GameObject("Sickle", typeof(xBigdugScript_Sickle)));
 		script.myTargetObj = Prefab("Target");
 		script.enabled = script.myWander.enabled = script.myMoveTowardsPlayer.enabled = false;
@@ -176,7 +178,9 @@ public class EnemyTests : Scene {
 		Assert.Equal("myBigdugAttackGFX", script.myMeshRenderer.material.mainTexture.name);
 		Near(Vector3.forward, sickle.transform.forward, 0.01f);
 		Engine.Run(0.5f);
-		Near(new Vector3(0, 0, 2), sickle.transform.position);
+		Near(new Vector3(0, 1, 2), sickle.transform.position);
+		Assert.Equal(0, bigdug.transform.position.y);
+		Assert.True(bigdug.transform.position.magnitude > 1);
 		sickle.OnCollisionEnter(new Collision(player.gameObject));
 		Engine.Frame();
 		Near((bigdug.transform.position - sickle.transform.position).normalized, sickle.transform.forward, 0.01f);

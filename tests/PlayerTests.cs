@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -80,6 +81,8 @@ public class PlayerTests : Scene {
 
 	static string Shown(dynamic script) => script.myCharacterMesh.material.mainTexture.name;
 
+	static string Cursor() => ((UnityEngine.Object) GUI.drawn.Single().content).name;
+
 	[Fact]
 	public void PlayerAnimationsStates() {
 		var player = Player(typeof(PlayerAnimations));
@@ -90,12 +93,12 @@ public class PlayerTests : Scene {
 		Input.SetButton("CamLook", true);
 		Engine.Frame();
 		Assert.Equal(5, player.myAnimateScript.framesPerSecond);
-		Assert.Equal("myCameraMouse", player.myCustomMouse.cursorImage.name);
+		Assert.Equal("myCameraMouse", Cursor());
 		Press("CamLook");
-		Assert.Equal("myRegMouse", player.myCustomMouse.cursorImage.name);
+		Assert.Equal("myRegMouse", Cursor());
 		Press("Draw");
 		Assert.Equal(1.5f, player.myPlayerMovement.speed);
-		Assert.Equal("myAttackMouse", player.myCustomMouse.cursorImage.name);
+		Assert.Equal("myAttackMouse", Cursor());
 		Assert.Equal("myPlayerDraw", Shown(player));
 		Press("Attack");
 		Assert.Equal("myPlayerAttack", Shown(player));
@@ -103,7 +106,7 @@ public class PlayerTests : Scene {
 		Engine.Run(0.5f);
 		Press("Draw");
 		Assert.Equal(3f, player.myPlayerMovement.speed);
-		Assert.Equal("myRegMouse", player.myCustomMouse.cursorImage.name);
+		Assert.Equal("myRegMouse", Cursor());
 		player.myHurtSwitch = 1;
 		Engine.Frame();
 		Assert.Equal("myPlayerHurt", Shown(player));
