@@ -71,8 +71,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public GameObject gameObject => this;
-
 		/// <summary>Adds the component and those it requires. During a frame it wakes at once; in a
 		/// scene built between frames, at the next frame, after its fields are set.</summary>
 		public Component AddComponent(Type type) {
