@@ -26,7 +26,7 @@ namespace UnityEngine {
 		public static void Reset() {
 			objects.Clear();
 			routines.Clear();
-			quitting = false;
+			inFrame = quitting = false;
 			Time.time = Time.realtimeSinceStartup = Time.deltaTime = Time.frameCount = 0;
 			Time.timeScale = 1;
 			Input.Reset();
