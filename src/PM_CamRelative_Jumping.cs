@@ -36,7 +36,7 @@ public class PM_CamRelative_Jumping : MonoBehaviour
 		// Rotating camera forward 90 degrees about Y gives camera right.
 		Vector3 vector2 = Quaternion.Euler(new Vector3(0, 90, 0)) * vector;
 		tempTarget = (vector * Input.GetAxisRaw("Vertical")) + (vector2 * Input.GetAxisRaw("Horizontal"));
-		if (!RuntimeServices.EqualityOperator(tempTarget, 0))
+		if (tempTarget != Vector3.zero)
 		{
 			if (characterController.isGrounded)
 			{
@@ -55,7 +55,7 @@ public class PM_CamRelative_Jumping : MonoBehaviour
 			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
 			characterController.Move(moveDirection * Time.deltaTime);
 		}
-		if (RuntimeServices.EqualityOperator(tempTarget, 0))
+		if (tempTarget == Vector3.zero)
 		{
 			if (characterController.isGrounded)
 			{

@@ -36,7 +36,7 @@ public class PM_CamRelative_Jumping_v2 : MonoBehaviour
 	public virtual void Update()
 	{
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		if (!RuntimeServices.EqualityOperator(tempTarget, 0))
+		if (tempTarget != Vector3.zero)
 		{
 			if (characterController.isGrounded)
 			{
@@ -51,7 +51,7 @@ public class PM_CamRelative_Jumping_v2 : MonoBehaviour
 			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
 			characterController.Move(moveDirection * Time.deltaTime);
 		}
-		if (RuntimeServices.EqualityOperator(tempTarget, 0))
+		if (tempTarget == Vector3.zero)
 		{
 			if (characterController.isGrounded)
 			{
