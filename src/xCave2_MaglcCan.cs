@@ -56,7 +56,10 @@ public partial class xCave2_MaglcCan : MonoBehaviour {
 		if (mySwitch==2) {
 			mySkybox.enabled = false;
 			RenderSettings.fog = false;
-			myAudio.clip = myNewSong;
+			if(myAudio.clip!=myNewSong) {
+				myAudio.clip = myNewSong;
+				myAudio.Play();
+			}
 			myAudio.pitch = 1;
 			myPlayerMvmt.enabled = true;
 		}

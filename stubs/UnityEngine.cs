@@ -232,7 +232,15 @@ namespace UnityEngine {
 	public class MeshRenderer : Renderer { }
 
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
+		AudioClip currentClip;
+		/// <summary>Setting a different clip stops the source; the new clip plays after Play().</summary>
+		public AudioClip clip {
+			get => currentClip;
+			set {
+				if (value != currentClip) isPlaying = false;
+				currentClip = value;
+			}
+		}
 		public float volume = 1, pitch = 1;
 		public bool isPlaying;
 		/// <summary>The clips played with PlayOneShot, in order.</summary>

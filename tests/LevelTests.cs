@@ -120,6 +120,7 @@ public class LevelTests : Scene {
 	public void MagicCanChangesTheCave() {
 		var camera = new GameObject("Camera", typeof(Camera), typeof(Skybox)) { tag = "MainCamera" };
 		var music = Add<AudioSource>("MusicSource");
+		music.Play();
 		var player = Add<PM_CamRelative_Jumping>("Player");
 		var can = Fill(Add<xCave2_MaglcCan>());
 		can.OnTriggerEnter(player.GetComponent<CharacterController>());
@@ -134,6 +135,7 @@ public class LevelTests : Scene {
 		Assert.False(camera.GetComponent<Skybox>().enabled);
 		Assert.False(RenderSettings.fog);
 		Assert.Same(can.myNewSong, music.clip);
+		Assert.True(music.isPlaying);
 		Assert.Equal(1, music.pitch);
 		Assert.True(player.enabled);
 	}
