@@ -237,7 +237,9 @@ namespace UnityEngine {
 		public AudioClip clip {
 			get => currentClip;
 			set {
-				if (value != currentClip) isPlaying = false;
+				if (value != currentClip) {
+					isPlaying = false;
+				}
 				currentClip = value;
 			}
 		}
