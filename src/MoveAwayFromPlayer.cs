@@ -16,9 +16,10 @@ public class MoveAwayFromPlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Turns to face the player each frame, then moves along that facing scaled by speed. With the
-	/// default negative speed it moves opposite the facing. It does nothing while no object is
-	/// tagged Player.
+	/// Turns to face the player each frame, then on the ground moves along that facing scaled by
+	/// speed; in the air the last velocity carries on and gravity builds. With the default
+	/// negative speed it moves opposite the facing. It does nothing while no object is tagged
+	/// Player.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -27,9 +28,13 @@ public class MoveAwayFromPlayer : MonoBehaviour
 		if (gameObject != null)
 		{
 			base.transform.LookAt(gameObject.transform);
-			moveDirection = new Vector3(0, gravity, 1);
-			moveDirection = base.transform.TransformDirection(moveDirection);
-			moveDirection *= speed;
+			if (characterController.isGrounded)
+			{
+				moveDirection = new Vector3(0, 0, 1);
+				moveDirection = base.transform.TransformDirection(moveDirection);
+				moveDirection *= speed;
+			}
+			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
 			characterController.Move(moveDirection * Time.deltaTime);
 		}
 	}

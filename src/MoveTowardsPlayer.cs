@@ -33,19 +33,24 @@ public class MoveTowardsPlayer : MonoBehaviour
 		if (gameObject != null)
 		{
 			base.transform.LookAt(gameObject.transform);
-			moveDirection = new Vector3(0, 0, 1);
-			moveDirection = base.transform.TransformDirection(moveDirection);
-			moveDirection *= speed;
-			// Jumps only if all of these hold: myJumpSwitch is 1, the previous Move landed on
-			// something below, and either the player is higher or myConstantJump is 1.
-			if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)) && grounded == flag)
+			// Steers and jumps only while the previous Move landed on something below. In the air
+			// the last velocity carries on and gravity builds.
+			if (grounded == flag)
 			{
-				moveDirection.y = jumpStrength;
+				moveDirection = new Vector3(0, 0, 1);
+				moveDirection = base.transform.TransformDirection(moveDirection);
+				moveDirection *= speed;
+				// Jumps only if all of these hold: myJumpSwitch is 1, the previous Move landed on
+				// something below, and either the player is higher or myConstantJump is 1.
+				if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)) && grounded == flag)
+				{
+					moveDirection.y = jumpStrength;
+				}
 			}
 			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
 			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
-			// Read after Move, so the next frame's jump test uses this frame's landing. grounded
-			// starts false, so there is no jump on the first frame.
+			// Read after Move, so the next frame's steering and jump test use this frame's landing.
+			// grounded starts false, so on the first frame it only falls.
 			grounded = ((collisionFlags & CollisionFlags.CollidedBelow) == CollisionFlags.None) == false;
 			groundedcheck = grounded;
 		}

@@ -29,16 +29,21 @@ public class MoveTowardsPlayer_Jumping : MonoBehaviour
 		if (gameObject != null)
 		{
 			base.transform.LookAt(gameObject.transform);
-			moveDirection = new Vector3(0, 0, 1);
-			moveDirection = base.transform.TransformDirection(moveDirection);
-			moveDirection *= speed;
-			// Jumps when the player is higher, or on every grounded frame when myConstantJump is
-			// 1. The jump needs the controller to report grounded.
-			if ((gameObject.transform.position.y > base.transform.position.y) || (myConstantJump == 1))
+			// Steers and jumps only on the ground. In the air the last velocity carries on and
+			// gravity builds.
+			if (characterController.isGrounded)
 			{
-				if (characterController.isGrounded)
+				moveDirection = new Vector3(0, 0, 1);
+				moveDirection = base.transform.TransformDirection(moveDirection);
+				moveDirection *= speed;
+				// Jumps when the player is higher, or on every grounded frame when myConstantJump is
+				// 1. The jump needs the controller to report grounded.
+				if ((gameObject.transform.position.y > base.transform.position.y) || (myConstantJump == 1))
 				{
-					moveDirection.y = jumpStrength;
+					if (characterController.isGrounded)
+					{
+						moveDirection.y = jumpStrength;
+					}
 				}
 			}
 			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);

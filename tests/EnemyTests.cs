@@ -42,7 +42,7 @@ public class EnemyTests : Scene {
 	public void MoveTowardsPlayerJumpsAtAHigherPlayer() {
 		var mover = Mover<MoveTowardsPlayer>(0, 1, 20);
 		mover.myJumpSwitch = 1;
-		Assert.True(Highest(mover, 0.1f) > 0.05f);
+		Assert.True(Highest(mover, 0.5f) > 0.5f);
 		Assert.True(mover.transform.position.z > 0);
 	}
 
@@ -60,7 +60,7 @@ public class EnemyTests : Scene {
 	[Fact]
 	public void MoveTowardsPlayerJumpingJumpsAwayFromAHigherPlayer() {
 		var mover = Mover<MoveTowardsPlayer_Jumping>(0, 1, 20);
-		Assert.True(Highest(mover, 0.1f) > 0.05f);
+		Assert.True(Highest(mover, 0.5f) > 0.5f);
 		Assert.True(mover.transform.position.z < 0);
 	}
 
