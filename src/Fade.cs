@@ -11,7 +11,9 @@ public class Fade : MonoBehaviour {
 	/// </summary>
 	public int fadeDir = -1;
 	public virtual void OnGUI() {
-		this.alpha += this.fadeDir * this.fadeSpeed * Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) {
+			this.alpha += this.fadeDir * this.fadeSpeed * Time.deltaTime;
+		}
 		this.alpha = Mathf.Clamp01(this.alpha);
 		var guiColor = GUI.color;
 		guiColor.a = this.alpha;

@@ -18,6 +18,7 @@ public partial class Wander_NoGrav : MonoBehaviour {
 		// Start facing a random yaw; the int overload of Random.Range excludes 360, so whole
 		// degrees from 0 to 359.
 		transform.eulerAngles = new Vector3(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+		this.heading = transform.eulerAngles.y;
 		this.NewHeadingRoutine();
 	}
 	
@@ -27,7 +28,7 @@ public partial class Wander_NoGrav : MonoBehaviour {
 		// faster toward the target.
 		transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, this.targetRotation, ((Time.deltaTime * this.directionChangeInterval)));
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
-		Controller.Move(forward * this.speed);
+		Controller.Move(forward * this.speed * Time.deltaTime);
 	}
 	
 	public void NewHeadingRoutine () {

@@ -31,15 +31,17 @@ public partial class xIntroScene6_Timer : MonoBehaviour {
 			fadeOut();
 		}
 		// Music drops 0.2 volume per second, so 5 seconds from full.
-		if (mySwitch == 1 && myAudio.volume>0) {
+		if (mySwitch == 1 && myAudio != null && myAudio.volume>0) {
 			myAudio.volume = myAudio.volume - 0.2f * Time.deltaTime;
 		}
 		// Clamp01 makes alpha exactly 1 at full fade, so the scene loads only once the fade is
-		// complete.
-		if (alpha==1 && mySwitch==1) {
-			myAudio.Stop();
-			// Reset to full so the music source is not left silent.
-			myAudio.volume = 1;
+		// complete; with the fade switch off it loads at the time limit.
+		if ((alpha==1 || myFadeSwitch==false) && mySwitch==1) {
+			if (myAudio != null) {
+				myAudio.Stop();
+				// Reset to full so the music source is not left silent.
+				myAudio.volume = 1;
+			}
 			MasterVar.gPrevLevel = Application.loadedLevelName;
 			Application.LoadLevel(myNewScene);
 		}
@@ -47,8 +49,10 @@ public partial class xIntroScene6_Timer : MonoBehaviour {
 	
 	public void OnGUI () {
 		if (myFadeSwitch==true) {
-			// OnGUI can run several times per frame, each adding deltaTime to the fade.
-			alpha += fadeDir * fadeSpeed * Time.deltaTime; 
+			// OnGUI can run several times per frame; the fade moves only on the repaint.
+			if (Event.current.type == EventType.Repaint) {
+				alpha += fadeDir * fadeSpeed * Time.deltaTime; 
+			}
 			alpha = Mathf.Clamp01(alpha);	
 			Color guiColor = GUI.color;
 			guiColor.a = alpha;

@@ -26,7 +26,9 @@ public class x_TitleBeta : MonoBehaviour
 	public virtual void  OnGUI (){
 		// At fadeSpeed 0.3, a full fade takes about 3.3 s, so after the default 1 s wait the scene
 		// loads at about 0.3 alpha.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) {
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		}
 		alpha = Mathf.Clamp01(alpha);
 		
 		Color guiColor = GUI.color;

@@ -241,6 +241,14 @@ namespace UnityEngine {
 		public static GUIStyle none => new GUIStyle();
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>The event OnGUI runs for: a frame runs OnGUI once, for the repaint.</summary>
+	public class Event {
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	/// <summary>Nothing is drawn: what a frame's OnGUI drew is kept in drawn for a run to read.</summary>
 	public static class GUI {
 		public static int depth;

@@ -93,6 +93,10 @@ public class CutsceneTests : Scene {
 		Assert.Equal("Scene7", Application.loadedLevelName);
 		Assert.False(music.isPlaying);
 		Assert.Equal(1, music.volume);
+		var plain = Fill(Add<xIntroScene6_Timer>());
+		plain.myNewScene = "Scene8";
+		Engine.Run(75);
+		Assert.Equal("Scene8", Application.loadedLevelName);
 	}
 
 	[Fact]

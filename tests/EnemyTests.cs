@@ -66,8 +66,12 @@ public class EnemyTests : Scene {
 
 	[Fact]
 	public void WanderNoGravPicksANewHeadingEachInterval() {
+		for (var i = 0; i < 10; i++) {
+			var other = Add<Wander_NoGrav>();
+			Engine.Frame();
+			Assert.InRange(other.heading - other.transform.eulerAngles.y, -61, 61);
+		}
 		var wander = Add<Wander_NoGrav>();
-		wander.speed = 0;
 		var headings = new List<float>();
 		for (var frame = 0; frame < 190; frame++) {
 			Engine.Frame();
@@ -78,6 +82,7 @@ public class EnemyTests : Scene {
 		Assert.Equal(3, headings.Count);
 		Assert.InRange(headings[2] - headings[1], -30, 30);
 		Assert.Equal(headings[2], wander.targetRotation.y);
+		Assert.InRange(wander.transform.position.magnitude, 10, 15);
 	}
 
 	[Fact]
