@@ -40,9 +40,9 @@ public class MoveTowardsPlayer : MonoBehaviour
 				moveDirection = new Vector3(0, 0, 1);
 				moveDirection = base.transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
-				// Jumps only if all of these hold: myJumpSwitch is 1, the previous Move landed on
-				// something below, and either the player is higher or myConstantJump is 1.
-				if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)) && grounded == flag)
+				// Jumps only if both hold: myJumpSwitch is 1, and either the player is higher or
+				// myConstantJump is 1.
+				if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)))
 				{
 					moveDirection.y = jumpStrength;
 				}

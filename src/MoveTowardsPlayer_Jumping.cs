@@ -36,14 +36,11 @@ public class MoveTowardsPlayer_Jumping : MonoBehaviour
 				moveDirection = new Vector3(0, 0, 1);
 				moveDirection = base.transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
-				// Jumps when the player is higher, or on every grounded frame when myConstantJump is
-				// 1. The jump needs the controller to report grounded.
+				// Jumps when the player is higher, or on every grounded frame when
+				// myConstantJump is 1.
 				if ((gameObject.transform.position.y > base.transform.position.y) || (myConstantJump == 1))
 				{
-					if (characterController.isGrounded)
-					{
-						moveDirection.y = jumpStrength;
-					}
+					moveDirection.y = jumpStrength;
 				}
 			}
 			moveDirection.y = moveDirection.y - (gravity * Time.deltaTime);
