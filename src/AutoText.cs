@@ -20,8 +20,7 @@ public class AutoText : MonoBehaviour {
 	}
 	public virtual IEnumerator TypeText() {
 		foreach (var letter in ((string) this.word).ToCharArray()) {
-			var text = this.GetComponent<GUIText>();
-			text.text = this.GetComponent<GUIText>().text + letter;
+			this.GetComponent<GUIText>().text += letter;
 			if (this.sound) {
 				this.myPlayerAudio.PlayOneShot(this.sound, 2);
 			}

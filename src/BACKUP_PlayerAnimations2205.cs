@@ -69,8 +69,7 @@ public class BACKUP_PlayerAnimations2205 : MonoBehaviour {
 			if (Input.GetButton("Attack") && this.myDrawSwitch == 1) {
 				this.myAttackSwitch = 1;
 				this.mySFXAudio.PlayOneShot(this.mySFXAttack);
-				GameObject gameObject = null;
-				gameObject = (GameObject) Instantiate(this.myAttack, this.myAttackPoint.position, this.myAttackPoint.transform.rotation);
+				Instantiate(this.myAttack, this.myAttackPoint.position, this.myAttackPoint.transform.rotation);
 			}
 			// The two Draw checks run in the same frame. Resetting myDrawTimer in the first one
 			// makes the second fail, so a single press toggles only once.
@@ -112,8 +111,7 @@ public class BACKUP_PlayerAnimations2205 : MonoBehaviour {
 			if (Input.GetButton("Attack") && this.myDrawSwitch == 1) {
 				this.myAttackSwitch = 1;
 				this.mySFXAudio.PlayOneShot(this.mySFXAttack);
-				GameObject gameObject2 = null;
-				gameObject2 = (GameObject) Instantiate(this.myAttack, this.myAttackPoint.position, this.myAttackPoint.transform.rotation);
+				Instantiate(this.myAttack, this.myAttackPoint.position, this.myAttackPoint.transform.rotation);
 			}
 			if (Input.GetButtonDown("Draw") && this.myDrawSwitch == 0 && !(this.myDrawTimer <= 0.1f)) {
 				this.myDrawSwitch = 1;

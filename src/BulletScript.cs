@@ -16,14 +16,14 @@ public class BulletScript : MonoBehaviour {
 			this.moveDirection = new Vector3(0, 0, 1);
 			this.moveDirection = this.transform.TransformDirection(this.moveDirection);
 			this.moveDirection *= this.mySpeed;
-			var collisionFlags = characterController.Move(this.moveDirection * Time.deltaTime);
+			characterController.Move(this.moveDirection * Time.deltaTime);
 		}
 	}
 	public virtual void OnCollisionEnter(Collision coll) {
 		if (this.myBulletSpawn != null) {
 			// The spawn appears 2 units above the impact point. The bullet is removed on any
 			// collision, whether or not it spawns something.
-			var gameObject = (GameObject) Instantiate(this.myBulletSpawn, new Vector3(this.transform.position.x, (this.transform.position.y + 2), this.transform.position.z), Quaternion.identity);
+			Instantiate(this.myBulletSpawn, new Vector3(this.transform.position.x, (this.transform.position.y + 2), this.transform.position.z), Quaternion.identity);
 		}
 		Destroy(this.gameObject);
 	}

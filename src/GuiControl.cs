@@ -173,7 +173,7 @@ public class GuiControl : MonoBehaviour {
 		if (MasterVar.gCapsuleSwitch == 0) {
 			// Spawned far out of view. The flag set below blocks the menu, and timeScale is
 			// restored so the collection is not frozen by the pause.
-			var gameObject = (GameObject) Instantiate(this.myToyCollection, new Vector3(9999, 9999, 9999), Quaternion.identity);
+			Instantiate(this.myToyCollection, new Vector3(9999, 9999, 9999), Quaternion.identity);
 			MasterVar.gCapsuleSwitch = 1;
 			Time.timeScale = 1;
 		}

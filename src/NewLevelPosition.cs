@@ -47,9 +47,8 @@ public class NewLevelPosition : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		GameObject gameObject = null;
 		// Assumes an object tagged Player exists whenever a slot matches.
-		gameObject = GameObject.FindWithTag("Player");
+		GameObject gameObject = GameObject.FindWithTag("Player");
 		if ((MasterVar.gPrevLevel != null))
 		{
 			if ((MasterVar.gPrevLevel == myPrevLevel1))

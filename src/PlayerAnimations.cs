@@ -141,10 +141,9 @@ public class PlayerAnimations : MonoBehaviour
 			{
 				myAttackSwitch = 1;
 				mySFXAudio.PlayOneShot(mySFXAttack);
-				GameObject gameObject = null;
 				// Spawns the attack at myAttackPoint with its rotation; no reference to it is
 				// kept.
-				gameObject = (GameObject)Instantiate(myAttack, myAttackPoint.position, myAttackPoint.gameObject.transform.rotation);
+				Instantiate(myAttack, myAttackPoint.position, myAttackPoint.gameObject.transform.rotation);
 			}
 			// Drawing halves movement speed and sheathing doubles it back. The first branch resets
 			// myDrawTimer, so the 0.1 s gap stops one press from drawing and sheathing in the same
@@ -194,8 +193,7 @@ public class PlayerAnimations : MonoBehaviour
 			{
 				myAttackSwitch = 1;
 				mySFXAudio.PlayOneShot(mySFXAttack);
-				GameObject gameObject = null;
-				gameObject = (GameObject)Instantiate(myAttack, myAttackPoint.position, myAttackPoint.transform.rotation);
+				Instantiate(myAttack, myAttackPoint.position, myAttackPoint.transform.rotation);
 			}
 			if ((Input.GetButtonDown("Draw")) && (myDrawSwitch == 0) && !(myDrawTimer <= 0.1f))
 			{

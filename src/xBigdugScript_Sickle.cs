@@ -30,8 +30,7 @@ public partial class xBigdugScript_Sickle : MonoBehaviour {
 		// Catching it starts the cooldown and switches the Bigdug back to walking toward the
 		// player.
 		if(collision.gameObject==myBigdug) {
-		xBigdugScript BigdugHitCollider = null;
-		BigdugHitCollider = (xBigdugScript)myBigdugCollider.GetComponent(typeof(xBigdugScript));
+		xBigdugScript BigdugHitCollider = (xBigdugScript)myBigdugCollider.GetComponent(typeof(xBigdugScript));
 		BigdugHitCollider.myAttackSwitch = 2;
 		BigdugHitCollider.myWander.enabled = false;
 		BigdugHitCollider.myMoveTowardsPlayer.enabled= true;

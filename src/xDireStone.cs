@@ -38,8 +38,7 @@ public partial class xDireStone : MonoBehaviour {
 			myCrushSound.Play();
 			mySoundSwitch = 1;
 			}
-			CharacterController MyController = null;
-			MyController = (CharacterController)myStone.GetComponent(typeof(CharacterController));
+			CharacterController MyController = (CharacterController)myStone.GetComponent(typeof(CharacterController));
 			// Drops at 20 units per second for 1.5 seconds, then goes back to 0 so it can trigger
 			// again.
 			moveDirection = new Vector3(0, -20, 0);

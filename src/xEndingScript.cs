@@ -12,7 +12,7 @@ public partial class xEndingScript : MonoBehaviour {
 	public void OnTriggerStay (Collider other) {
 		// Spawns the end capsule once, only after the textbox counter reaches 2.
 		if(other.gameObject.tag=="Player" && myTextbox.myAbsoluteCounter == 2 && mySwitch==0) {
-			GameObject myCapsuleEnd = (GameObject)Instantiate(myEndCapsule,new Vector3(0,0,0),Quaternion.identity);
+			Instantiate(myEndCapsule,new Vector3(0,0,0),Quaternion.identity);
 			mySwitch = 1;
 		}
 	}

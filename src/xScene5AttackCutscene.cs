@@ -19,11 +19,9 @@ public class xScene5AttackCutscene : MonoBehaviour
 		// Fires once the textbox is destroyed; setting mySwitch to 1 stops the music swap and
 		// sound from repeating.
 		if(myTextbox == null && mySwitch == 0){
-			GameObject myFader;
-			myFader = GameObject.FindWithTag("MusicSource");
+			GameObject myFader = GameObject.FindWithTag("MusicSource");
 			if(myFader != null){
-   				AudioSource fadder;
-				fadder = myFader.GetComponent<AudioSource>();
+   				AudioSource fadder = myFader.GetComponent<AudioSource>();
 				fadder.clip = mySong;
 				fadder.Play();
 			}

@@ -18,8 +18,8 @@ public class xWindy_Spawn : MonoBehaviour
 			// Integer Range excludes the max, so the index stays in bounds; an empty array still
 			// throws.
 			myRandNum = Random.Range(0, myShootObj.Length);
-			GameObject myClone = (GameObject)Instantiate(myShootObj[myRandNum], transform.position, transform.rotation);
-			GameObject myBoom = (GameObject)Instantiate(myExplosion, transform.position, transform.rotation);
+			Instantiate(myShootObj[myRandNum], transform.position, transform.rotation);
+			Instantiate(myExplosion, transform.position, transform.rotation);
 			myTimer = 0;
 		}
 	}

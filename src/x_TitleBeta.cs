@@ -56,7 +56,7 @@ public class x_TitleBeta : MonoBehaviour
 		
 		fadeDir = 1;	
 		
-		GameObject clone = (GameObject)Instantiate(myZoomTrans, transform.position, Quaternion.identity);
+		Instantiate(myZoomTrans, transform.position, Quaternion.identity);
 	}
 	
 	public virtual void LoadGame(){
