@@ -5,8 +5,8 @@ public class CaptionScript : MonoBehaviour {
 	public string myCaption;
 	public virtual void Start() {
 		// Needs a Player-tagged object with GUIOnMouseOver when the scene starts.
-		var gameObject = GameObject.FindWithTag("Player");
-		var gUIOnMouseOver = (GUIOnMouseOver) gameObject.GetComponent(typeof(GUIOnMouseOver));
-		gUIOnMouseOver.myScrollbarText = this.myCaption;
+		var player = GameObject.FindWithTag("Player");
+		var mouseOver = (GUIOnMouseOver) player.GetComponent(typeof(GUIOnMouseOver));
+		mouseOver.myScrollbarText = this.myCaption;
 	}
 }

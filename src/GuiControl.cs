@@ -75,16 +75,16 @@ public class GuiControl : MonoBehaviour {
 			// Set by the scheme buttons and applied here. It is cleared only when gControlScheme
 			// is 1 or 2.
 			if (this.myControlsChanged == 1 && Camera.main != null) {
-				var mouseOrbit2 = (MouseOrbit_Custom) Camera.main.GetComponent(typeof(MouseOrbit_Custom));
-				var rotateCamArrows2 = (RotateCamArrows) Camera.main.GetComponent(typeof(RotateCamArrows));
+				var mouseOrbit = (MouseOrbit_Custom) Camera.main.GetComponent(typeof(MouseOrbit_Custom));
+				var rotateCamArrows = (RotateCamArrows) Camera.main.GetComponent(typeof(RotateCamArrows));
 				if (MasterVar.gControlScheme == 1) {
-					mouseOrbit2.enabled = true;
-					rotateCamArrows2.enabled = false;
+					mouseOrbit.enabled = true;
+					rotateCamArrows.enabled = false;
 					this.myControlsChanged = 0;
 				}
 				if (MasterVar.gControlScheme == 2) {
-					mouseOrbit2.enabled = false;
-					rotateCamArrows2.enabled = true;
+					mouseOrbit.enabled = false;
+					rotateCamArrows.enabled = true;
 					this.myControlsChanged = 0;
 				}
 			}

@@ -24,10 +24,10 @@ public class MoveAwayFromPlayer : MonoBehaviour
 	public virtual void Update()
 	{
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		if (gameObject != null)
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
 		{
-			base.transform.LookAt(gameObject.transform);
+			base.transform.LookAt(player.transform);
 			if (characterController.isGrounded)
 			{
 				moveDirection = new Vector3(0, 0, 1);

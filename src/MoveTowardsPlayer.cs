@@ -29,10 +29,10 @@ public class MoveTowardsPlayer : MonoBehaviour
 	{
 		bool flag = true;
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		if (gameObject != null)
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
 		{
-			base.transform.LookAt(gameObject.transform);
+			base.transform.LookAt(player.transform);
 			// Steers and jumps only while the previous Move landed on something below. In the air
 			// the last velocity carries on and gravity builds.
 			if (grounded == flag)
@@ -42,7 +42,7 @@ public class MoveTowardsPlayer : MonoBehaviour
 				moveDirection *= speed;
 				// Jumps only if both hold: myJumpSwitch is 1, and either the player is higher or
 				// myConstantJump is 1.
-				if (myJumpSwitch == 1 && ((gameObject.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)))
+				if (myJumpSwitch == 1 && ((player.transform.position.y > base.gameObject.transform.position.y) || (myConstantJump == 1)))
 				{
 					moveDirection.y = jumpStrength;
 				}

@@ -25,10 +25,10 @@ public class MoveTowardsPlayer_Jumping : MonoBehaviour
 	public virtual void Update()
 	{
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		if (gameObject != null)
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
 		{
-			base.transform.LookAt(gameObject.transform);
+			base.transform.LookAt(player.transform);
 			// Steers and jumps only on the ground. In the air the last velocity carries on and
 			// gravity builds.
 			if (characterController.isGrounded)
@@ -38,7 +38,7 @@ public class MoveTowardsPlayer_Jumping : MonoBehaviour
 				moveDirection *= speed;
 				// Jumps when the player is higher, or on every grounded frame when
 				// myConstantJump is 1.
-				if ((gameObject.transform.position.y > base.transform.position.y) || (myConstantJump == 1))
+				if ((player.transform.position.y > base.transform.position.y) || (myConstantJump == 1))
 				{
 					moveDirection.y = jumpStrength;
 				}

@@ -48,44 +48,44 @@ public class NewLevelPosition : MonoBehaviour
 	public virtual void Start()
 	{
 		// Assumes an object tagged Player exists whenever a slot matches.
-		GameObject gameObject = GameObject.FindWithTag("Player");
+		GameObject player = GameObject.FindWithTag("Player");
 		if ((MasterVar.gPrevLevel != null))
 		{
 			if ((MasterVar.gPrevLevel == myPrevLevel1))
 			{
-				gameObject.transform.position = myNewPos1.position;
+				player.transform.position = myNewPos1.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel2))
 			{
-				gameObject.transform.position = myNewPos2.position;
+				player.transform.position = myNewPos2.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel3))
 			{
-				gameObject.transform.position = myNewPos3.position;
+				player.transform.position = myNewPos3.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel4))
 			{
-				gameObject.transform.position = myNewPos4.position;
+				player.transform.position = myNewPos4.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel5))
 			{
-				gameObject.transform.position = myNewPos5.position;
+				player.transform.position = myNewPos5.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel6))
 			{
-				gameObject.transform.position = myNewPos6.position;
+				player.transform.position = myNewPos6.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel7))
 			{
-				gameObject.transform.position = myNewPos7.position;
+				player.transform.position = myNewPos7.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel8))
 			{
-				gameObject.transform.position = myNewPos8.position;
+				player.transform.position = myNewPos8.position;
 			}
 			else if ((MasterVar.gPrevLevel == myPrevLevel9))
 			{
-				gameObject.transform.position = myNewPos9.position;
+				player.transform.position = myNewPos9.position;
 			}
 		}
 	}

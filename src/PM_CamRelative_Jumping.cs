@@ -28,14 +28,14 @@ public class PM_CamRelative_Jumping : MonoBehaviour
 	public virtual void Update()
 	{
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		Vector3 vector = Camera.main.transform.forward;
+		Vector3 forward = Camera.main.transform.forward;
 		// Flattening and normalising keep movement horizontal and at full speed even when the
 		// camera pitches up or down.
-		vector.y = 0;
-		vector = Vector3.Normalize(vector);
+		forward.y = 0;
+		forward = Vector3.Normalize(forward);
 		// Rotating camera forward 90 degrees about Y gives camera right.
-		Vector3 vector2 = Quaternion.Euler(new Vector3(0, 90, 0)) * vector;
-		tempTarget = (vector * Input.GetAxisRaw("Vertical")) + (vector2 * Input.GetAxisRaw("Horizontal"));
+		Vector3 right = Quaternion.Euler(new Vector3(0, 90, 0)) * forward;
+		tempTarget = (forward * Input.GetAxisRaw("Vertical")) + (right * Input.GetAxisRaw("Horizontal"));
 		if (tempTarget != Vector3.zero)
 		{
 			if (characterController.isGrounded)

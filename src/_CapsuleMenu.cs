@@ -33,9 +33,9 @@ public partial class _CapsuleMenu : MonoBehaviour {
 			// as many entries as myTextures.
 			if (MasterVar.gCapsuleToys[i] == 1) {
 				// Ten toys per row: index 23 goes to row 2, column 3.
-				int xx = Mathf.FloorToInt((float)(i / 10));
-				int yy = (i % 10);
-				if (GUI.Button(new Rect(100 + (myXBuffer * yy), 300 + (myYBuffer * xx), 32, 32), myTextures[i], GUIStyle.none)) {
+				int row = Mathf.FloorToInt((float)(i / 10));
+				int column = (i % 10);
+				if (GUI.Button(new Rect(100 + (myXBuffer * column), 300 + (myYBuffer * row), 32, 32), myTextures[i], GUIStyle.none)) {
 					myStartSwitch = 1;
 					myTextNumber = i;
 					myToyMesh.enabled = true;

@@ -30,11 +30,11 @@ public partial class xBigdugScript_Sickle : MonoBehaviour {
 		// Catching it starts the cooldown and switches the Bigdug back to walking toward the
 		// player.
 		if(collision.gameObject==myBigdug) {
-		xBigdugScript BigdugHitCollider = (xBigdugScript)myBigdugCollider.GetComponent(typeof(xBigdugScript));
-		BigdugHitCollider.myAttackSwitch = 2;
-		BigdugHitCollider.myWander.enabled = false;
-		BigdugHitCollider.myMoveTowardsPlayer.enabled= true;
-		BigdugHitCollider.myMeshRenderer.material.mainTexture = BigdugHitCollider.myBigdugWalkGFX;
+		xBigdugScript myBigdugScript = (xBigdugScript)myBigdugCollider.GetComponent(typeof(xBigdugScript));
+		myBigdugScript.myAttackSwitch = 2;
+		myBigdugScript.myWander.enabled = false;
+		myBigdugScript.myMoveTowardsPlayer.enabled= true;
+		myBigdugScript.myMeshRenderer.material.mainTexture = myBigdugScript.myBigdugWalkGFX;
 		Destroy(gameObject);
 		}
 	}

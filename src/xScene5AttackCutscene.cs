@@ -19,11 +19,11 @@ public class xScene5AttackCutscene : MonoBehaviour
 		// Fires once the textbox is destroyed; setting mySwitch to 1 stops the music swap and
 		// sound from repeating.
 		if(myTextbox == null && mySwitch == 0){
-			GameObject myFader = GameObject.FindWithTag("MusicSource");
-			if(myFader != null){
-   				AudioSource fadder = myFader.GetComponent<AudioSource>();
-				fadder.clip = mySong;
-				fadder.Play();
+			GameObject myMusicSource = GameObject.FindWithTag("MusicSource");
+			if(myMusicSource != null){
+   				AudioSource myMusicAudio = myMusicSource.GetComponent<AudioSource>();
+				myMusicAudio.clip = mySong;
+				myMusicAudio.Play();
 			}
 			mySwitch = 1;
 			myBlackScreen.enabled = true;
