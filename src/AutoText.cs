@@ -6,7 +6,7 @@ public class AutoText : MonoBehaviour {
 	public float letterPause = 0.2f;
 	public AudioClip sound;
 	public int myTextSwitch = 1;
-	private object word;
+	private string word;
 	public AudioSource myPlayerAudio;
 	public virtual void Update() {
 		// Setting myTextSwitch to 1 takes the current GUIText, clears it, and types it back one
@@ -19,7 +19,7 @@ public class AutoText : MonoBehaviour {
 		}
 	}
 	public virtual IEnumerator TypeText() {
-		foreach (var letter in ((string) this.word).ToCharArray()) {
+		foreach (var letter in this.word.ToCharArray()) {
 			this.GetComponent<GUIText>().text += letter;
 			if (this.sound) {
 				this.myPlayerAudio.PlayOneShot(this.sound, 2);

@@ -48,7 +48,7 @@ public class MoveTowardsObject : MonoBehaviour
 			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
 			// True when this frame's Move touched something below. groundedcheck exposes the value
 			// publicly.
-			grounded = ((collisionFlags & CollisionFlags.CollidedBelow) == CollisionFlags.None) == false;
+			grounded = (collisionFlags & CollisionFlags.CollidedBelow) != CollisionFlags.None;
 			groundedcheck = grounded;
 		}
 	}

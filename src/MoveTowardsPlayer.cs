@@ -27,7 +27,6 @@ public class MoveTowardsPlayer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
 		GameObject player = GameObject.FindWithTag("Player");
 		if (player != null)
@@ -35,7 +34,7 @@ public class MoveTowardsPlayer : MonoBehaviour
 			base.transform.LookAt(player.transform);
 			// Steers and jumps only while the previous Move landed on something below. In the air
 			// the last velocity carries on and gravity builds.
-			if (grounded == flag)
+			if (grounded)
 			{
 				moveDirection = new Vector3(0, 0, 1);
 				moveDirection = base.transform.TransformDirection(moveDirection);
@@ -51,7 +50,7 @@ public class MoveTowardsPlayer : MonoBehaviour
 			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
 			// Read after Move, so the next frame's steering and jump test use this frame's landing.
 			// grounded starts false, so on the first frame it only falls.
-			grounded = ((collisionFlags & CollisionFlags.CollidedBelow) == CollisionFlags.None) == false;
+			grounded = (collisionFlags & CollisionFlags.CollidedBelow) != CollisionFlags.None;
 			groundedcheck = grounded;
 		}
 	}

@@ -15,16 +15,15 @@ public class NoCamMove : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Camera.main != null)
 		{
 			MouseOrbit_Custom mouseOrbit_Custom = (MouseOrbit_Custom)Camera.main.gameObject.GetComponent(typeof(MouseOrbit_Custom));
 			RotateCamArrows rotateCamArrows = (RotateCamArrows)Camera.main.gameObject.GetComponent(typeof(RotateCamArrows));
-			if (mouseOrbit_Custom.enabled == flag)
+			if (mouseOrbit_Custom.enabled)
 			{
 				mouseOrbit_Custom.enabled = false;
 			}
-			if (rotateCamArrows.enabled == flag)
+			if (rotateCamArrows.enabled)
 			{
 				rotateCamArrows.enabled = false;
 			}

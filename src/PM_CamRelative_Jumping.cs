@@ -42,7 +42,7 @@ public class PM_CamRelative_Jumping : MonoBehaviour
 			{
 				// rotateSpeed is in degrees per frame, converted to radians: 100 gives about 1.75
 				// rad. The result is normalised, so only direction matters.
-				moveDirection = Vector3.RotateTowards(moveDirection, tempTarget, rotateSpeed * 0.0174532924f, 1000);
+				moveDirection = Vector3.RotateTowards(moveDirection, tempTarget, rotateSpeed * Mathf.Deg2Rad, 1000);
 				moveDirection = moveDirection.normalized;
 				moveDirection *= speed;
 				// Direction and jump are set only while grounded. In the air the takeoff velocity

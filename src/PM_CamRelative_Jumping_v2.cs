@@ -40,7 +40,7 @@ public class PM_CamRelative_Jumping_v2 : MonoBehaviour
 		{
 			if (characterController.isGrounded)
 			{
-				moveDirection = Vector3.RotateTowards(moveDirection, tempTarget, rotateSpeed * 0.0174532924f, 1000);
+				moveDirection = Vector3.RotateTowards(moveDirection, tempTarget, rotateSpeed * Mathf.Deg2Rad, 1000);
 				moveDirection = moveDirection.normalized;
 				moveDirection *= speed;
 				if (Input.GetButton("Jump"))

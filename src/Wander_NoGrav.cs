@@ -17,7 +17,7 @@ public partial class Wander_NoGrav : MonoBehaviour {
 	public void Awake () {
 		// Start facing a random yaw; the int overload of Random.Range excludes 360, so whole
 		// degrees from 0 to 359.
-		transform.eulerAngles = new Vector3(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+		transform.eulerAngles = new Vector3(0f, UnityEngine.Random.Range(0, 360), 0f);
 		this.heading = transform.eulerAngles.y;
 		this.NewHeadingRoutine();
 	}

@@ -33,7 +33,7 @@ public partial class _CapsuleMenu : MonoBehaviour {
 			// as many entries as myTextures.
 			if (MasterVar.gCapsuleToys[i] == 1) {
 				// Ten toys per row: index 23 goes to row 2, column 3.
-				int row = Mathf.FloorToInt((float)(i / 10));
+				int row = Mathf.FloorToInt(i / 10);
 				int column = (i % 10);
 				if (GUI.Button(new Rect(100 + (myXBuffer * column), 300 + (myYBuffer * row), 32, 32), myTextures[i], GUIStyle.none)) {
 					myStartSwitch = 1;
