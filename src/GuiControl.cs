@@ -123,8 +123,8 @@ public class GuiControl : MonoBehaviour {
 				this.myUIAudio.PlayOneShot(this.myHealthSound);
 				MasterVar.gRadigetHealth += 50;
 				MasterVar.gSodaCount--;
-				if (MasterVar.gRadigetHealth > 90) {
-					MasterVar.gRadigetHealth = 90;
+				if (MasterVar.gRadigetHealth > MasterVar.gRadigetMaxHealth) {
+					MasterVar.gRadigetHealth = MasterVar.gRadigetMaxHealth;
 				}
 			}
 		}
